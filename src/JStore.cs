@@ -23,8 +23,19 @@ public class JStore : MonoBehaviour {
 			"com.norvatec.texastruckdrive.toolbox",
 			"com.norvatec.texastruckdrive.bagofcoins",
 			"com.norvatec.texastruckdrive.heavybox"};
+		GoogleIAB.init(key);
+		GoogleIAB.queryInventory(skus);
 		
-		
+	}
+	void OnEnable () {
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+	}
+	void OnDisable () {
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
 	}
 	void checkLocks(){
 		
