@@ -31,6 +31,16 @@ public class SettingsPage : MonoBehaviour {
 			Invoke("LoadOnBack",0.4f);
 		}
 	
+		//------------------------sound
+		if (soundBtn.GetScreenRect().Contains(pos)) {
+			if(PlayerPrefs.GetInt("Sound")==1){
+				PlayerPrefs.SetInt("Sound",0);
+				PlayerPrefs.SetInt("DBg",1);
+			}else{
+				PlayerPrefs.SetInt("Sound",1);
+				PlayerPrefs.SetInt("DBg",0);
+			}
+		}
 		//------------------------mgBtn
 	if (mgBtn.GetScreenRect().Contains(pos)) {
 			PromiseAdsManager.Instance.ShowMoreGamesNew();
