@@ -40,7 +40,8 @@ public static class Commands
 		var texture = Find(name)?.GetComponent<GUITexture>();
 		if (texture == null) { EngineHost.Output("error: nothing to tap named " + name); return; }
 		var c = texture.GetScreenRect().center;
-		EngineHost.Touch(c.x, c.y);
+		if (c.x < 0 || c.y < 0 || c.x >= Screen.width || c.y >= Screen.height) EngineHost.Output("error: " + name + " is off screen");
+		else EngineHost.Touch(c.x, c.y);
 	}
 
 	/// <summary>Moves the object, with its children, toward the point a frame at a time while its controller has control.</summary>
