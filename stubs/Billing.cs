@@ -23,7 +23,9 @@ namespace Prime31
 	public static class GoogleIABManager
 	{
 		public static event Action<string, int> purchaseFailedEvent;
+#pragma warning disable CS0067 // never raised: a query here always succeeds
 		public static event Action<string> queryInventoryFailedEvent;
+#pragma warning restore CS0067
 		public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
 
 		internal static void PurchaseFailed(string error, int response) => purchaseFailedEvent?.Invoke(error, response);

@@ -245,9 +245,9 @@ namespace UnityEngine
 			var copy = CopyTree(source, null, map, pairs);
 			foreach (var (from, to) in pairs)
 				for (var t = from.GetType(); t != typeof(Component); t = t.BaseType)
-					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					foreach (var f in t == typeof(MonoBehaviour) ? new FieldInfo[0]
+						: t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						if (t == typeof(MonoBehaviour)) continue;
 						var v = f.GetValue(from);
 						if (v is Object o) f.SetValue(to, map.TryGetValue(o, out var m) ? m : o);
 						else if (v is Object[] arr)
