@@ -91,7 +91,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -108,7 +107,7 @@ namespace UnityEngine
 			{
 				float t = c.Cast(ray);
 				if (t >= 0 && t <= maxDistance && t < hitInfo.distance)
-					hitInfo = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t };
+					hitInfo = new RaycastHit { collider = c, distance = t };
 			}
 			return hitInfo.collider != null;
 		}
