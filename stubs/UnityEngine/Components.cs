@@ -103,7 +103,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
-			foreach (var c in EngineHost.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+			foreach (var c in EngineHost.ActiveColliders())
 			{
 				float t = c.Cast(ray);
 				if (t >= 0 && t <= maxDistance && t < hitInfo.distance)

@@ -282,10 +282,13 @@ namespace UnityEngine
 			return copy;
 		}
 
+		internal static IEnumerable<Collider> ActiveColliders() =>
+			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>());
+
 		/// <summary>Boxes that start to overlap, under different roots, call OnTriggerEnter or OnCollisionEnter.</summary>
 		static void Contacts()
 		{
-			var boxes = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+			var boxes = ActiveColliders().ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
