@@ -5,9 +5,6 @@ public class OnCrash : MonoBehaviour {
 	public string MessageWhat;
 
 	void Start() {
-		// Sends once at start and again on every trigger entry; the named target must exist and be
-		// active.
-		GameObject.Find(messageTo).SendMessage(MessageWhat);
 	}
 	
 	void Update() {
@@ -15,6 +12,7 @@ public class OnCrash : MonoBehaviour {
 
     void OnTriggerEnter(Collider collision) 
     {
+		// Sends on every trigger entry; the named target must exist and be active.
 		GameObject.Find(messageTo).SendMessage(MessageWhat);      
     }
 }

@@ -211,5 +211,12 @@ public class LevelTests
 		Assert.NotEqual(0, play.Find("AiCar").transform.position.z);
 		play.Drive("PlayerTruck", 16, 0, 54);
 		Assert.InRange(play.Find("AiCar").transform.position.z, 0, 2);
+
+		var late = new Play("level1");
+		var zone = late.Find("crashZone");
+		zone.SetActive(false);
+		late.Wait(2);
+		zone.SetActive(true);
+		Assert.True(late.Wait(0.1f).Find("AiCar").transform.position.z > 5);
 	}
 }
