@@ -89,8 +89,6 @@ public class AiCar : MonoBehaviour
                 {
                     wheels[c].transform.Rotate(Vector3.right * Time.deltaTime * 1000);
                 }
-                transform.position += transform.forward * speedInc * Time.deltaTime;
-                transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(dest.transform.position - transform.position), rotationSpeed * Time.deltaTime);
 
             }  
             else if (!isMoving) {

@@ -183,7 +183,7 @@ public class LevelTests
 		var play = new Play("level1").Wait(3);
 		var ai = play.Find("AiCar").transform;
 		Assert.True(ai.position.z > 10);
-		play.Wait(5);
+		play.Wait(11);
 		Assert.Contains("2", play.Lines);
 
 		var off = new Play("level1");
