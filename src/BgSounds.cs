@@ -34,7 +34,7 @@ public class BgSounds : MonoBehaviour {
 	
 	void Start ()
 	{
-		checkSound();
+		StartCoroutine(checkSound());
 	}
 	IEnumerator checkSound()
 	{
