@@ -2,10 +2,12 @@ using UnityEngine;
 
 public class MouseDown : MonoBehaviour {
 	private AudioClip btnSound;
+	private Vector3 restoreScale;
 
 	void Start () {
 		// The sound must be found under a Resources folder as buttonSound.
 		btnSound = Resources.Load("buttonSound") as AudioClip;
+		restoreScale = gameObject.transform.localScale;
 	}
 	void Update () {
 		if (Input.GetMouseButtonDown(0)) {
@@ -19,9 +21,9 @@ public class MouseDown : MonoBehaviour {
 		}
 	}
 	void MouseDownEffect(){
-		// Shrinks to a tenth and grows back, reading the current scale as the size to restore.
+		// Shrinks to a tenth of the current scale and grows back to the scale it had at start.
 		iTween.ScaleTo(gameObject,iTween.Hash("x",gameObject.transform.localScale.x*0.1f,"y",gameObject.transform.localScale.y*0.1f,"time",0.15,"delay",0,"easetype","easeOutElastic"));
-		iTween.ScaleTo(gameObject,iTween.Hash("x",gameObject.transform.localScale.x,"y",gameObject.transform.localScale.y,"time",0.15,"delay",0.1,"easetype","easeOutElastic"));
+		iTween.ScaleTo(gameObject,iTween.Hash("x",restoreScale.x,"y",restoreScale.y,"time",0.15,"delay",0.1,"easetype","easeOutElastic"));
 		// Fades out and back to 0.5 alpha, the resting value other screens use for buttons.
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",0,"time",0.15,"delay",0,"easetype","linear"));
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",0.5,"time",0.15,"delay",0.1,"easetype","linear"));
