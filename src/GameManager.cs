@@ -81,8 +81,6 @@ public class GameManager : MonoBehaviour
 
 		MenuCs.isPlayArea = true;
 		isLevelFailed = false;
-
-		isLevelFailed = false;
 		
 		gameHasStarted = false;
 
@@ -94,10 +92,10 @@ public class GameManager : MonoBehaviour
 		{
 			// The axis points straight up, so only the yaw of truckPos carries over to the spawned
 			// truck. Its pitch and roll are dropped.
-			GameObject tempTruck = (GameObject)Instantiate (Resources.Load ("Truck1"),truckPos.transform.position,Quaternion.AngleAxis (truckPos.transform.eulerAngles.y, new Vector3(0, 180, 0)));
+			Instantiate (Resources.Load ("Truck1"),truckPos.transform.position,Quaternion.AngleAxis (truckPos.transform.eulerAngles.y, new Vector3(0, 180, 0)));
 		}else
 		{
-		GameObject tempTruck = (GameObject)Instantiate (Resources.Load ("Truck"+TruckSelection.selectedTruck),truckPos.transform.position,Quaternion.AngleAxis (truckPos.transform.eulerAngles.y, new Vector3(0, 180, 0)));
+		Instantiate (Resources.Load ("Truck"+TruckSelection.selectedTruck),truckPos.transform.position,Quaternion.AngleAxis (truckPos.transform.eulerAngles.y, new Vector3(0, 180, 0)));
 		}
 
 		// These tag lookups only find objects that exist now, including those inside the truck
