@@ -42,11 +42,6 @@ public class JStore : MonoBehaviour {
 	}
     void purchaseFailedEvent( string error, int err )
     {
-		string[] skus = new string[] {"com.norvatec.texastruckdrive.noads",
-			"com.norvatec.texastruckdrive.minibox",
-			"com.norvatec.texastruckdrive.toolbox",
-			"com.norvatec.texastruckdrive.bagofcoins",
-			"com.norvatec.texastruckdrive.heavybox"};
 		
 		
 	}
@@ -64,35 +59,31 @@ public class JStore : MonoBehaviour {
 		Prime31.Utils.logObject( purchases );
 		Prime31.Utils.logObject( skus );
 		
-		foreach(var item1 in purchases)
+		foreach(var purchase in purchases)
 		{
-			if(item1.productId == "com.norvatec.texastruckdrive.noads")
+			if(purchase.productId == "com.norvatec.texastruckdrive.noads")
 			{
 				btn1.gameObject.SetActive(false);		
 			}
 			
-			if(item1.productId == "com.norvatec.texastruckdrive.minibox")
+			if(purchase.productId == "com.norvatec.texastruckdrive.minibox")
 			{
-				int tempMoney1 = PlayerPrefs.GetInt("totalMoney");
-				PlayerPrefs.SetInt("totalMoney", tempMoney1 + 10000);
+				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 10000);
 			}
 			
-			if(item1.productId == "com.norvatec.texastruckdrive.toolbox")
+			if(purchase.productId == "com.norvatec.texastruckdrive.toolbox")
 			{
-				int tempMoney2 = PlayerPrefs.GetInt("totalMoney");
-				PlayerPrefs.SetInt("totalMoney", tempMoney2 + 30000);
+				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 30000);
 			}
 			
-			if(item1.productId == "com.norvatec.texastruckdrive.bagofcoins")
+			if(purchase.productId == "com.norvatec.texastruckdrive.bagofcoins")
 			{
-				int tempMoney3 = PlayerPrefs.GetInt("totalMoney");
-				PlayerPrefs.SetInt("totalMoney", tempMoney3 + 50000);
+				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 50000);
 			}
 			
-			if(item1.productId == "com.norvatec.texastruckdrive.heavybox")
+			if(purchase.productId == "com.norvatec.texastruckdrive.heavybox")
 			{
-				int tempMoney4 = PlayerPrefs.GetInt("totalMoney");
-				PlayerPrefs.SetInt("totalMoney", tempMoney4 + 75000);
+				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 75000);
 			}
 		}
 		checkLocks();
