@@ -81,7 +81,6 @@ public class TruckSelection : MonoBehaviour {
 	
 		// Clicking a truck model starts the level only if that truck's key is 1; locked trucks
 		// ignore the click.
-		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
 		if (Physics.Raycast(ray,out hit,100)) {
