@@ -31,9 +31,9 @@ public class Loading : MonoBehaviour {
 	void Update () {
 		angle += 100*Time.deltaTime;
 		
-		float mini= Application.GetStreamProgressForLevel(levelName);
+		float progress= Application.GetStreamProgressForLevel(levelName);
 		
-		if(min<=mini){
+		if(min<=progress){
 			min++;
 		}
 		

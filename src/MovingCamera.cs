@@ -17,9 +17,9 @@ public class MovingCamera : MonoBehaviour {
 	}
 	
 	void ChangeTarget(){
-		float ran1=Random.Range(-1f,1f);
-		float ran2=Random.Range(-1f,1f);
+		float offsetX=Random.Range(-1f,1f);
+		float offsetY=Random.Range(-1f,1f);
 		// Targets wander up to one unit from the start position on x and y every 3 seconds.
-		target=new Vector3(origin.x+ran1,origin.y+ran2,origin.z);
+		target=new Vector3(origin.x+offsetX,origin.y+offsetY,origin.z);
 	}
 }
