@@ -42,6 +42,11 @@ public class JStore : MonoBehaviour {
 	}
     void purchaseFailedEvent( string error, int err )
     {
+		string[] skus = new string[] {"com.norvatec.texastruckdrive.noads",
+			"com.norvatec.texastruckdrive.minibox",
+			"com.norvatec.texastruckdrive.toolbox",
+			"com.norvatec.texastruckdrive.bagofcoins",
+			"com.norvatec.texastruckdrive.heavybox"};
 		
 		
 	}
@@ -59,31 +64,35 @@ public class JStore : MonoBehaviour {
 		Prime31.Utils.logObject( purchases );
 		Prime31.Utils.logObject( skus );
 		
-		foreach(var purchase in purchases)
+		foreach(var item1 in purchases)
 		{
-			if(purchase.productId == "com.norvatec.texastruckdrive.noads")
+			if(item1.productId == "com.norvatec.texastruckdrive.noads")
 			{
 				btn1.gameObject.SetActive(false);		
 			}
 			
-			if(purchase.productId == "com.norvatec.texastruckdrive.minibox")
+			if(item1.productId == "com.norvatec.texastruckdrive.minibox")
 			{
-				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 10000);
+				int tempMoney1 = PlayerPrefs.GetInt("totalMoney");
+				PlayerPrefs.SetInt("totalMoney", tempMoney1 + 10000);
 			}
 			
-			if(purchase.productId == "com.norvatec.texastruckdrive.toolbox")
+			if(item1.productId == "com.norvatec.texastruckdrive.toolbox")
 			{
-				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 30000);
+				int tempMoney2 = PlayerPrefs.GetInt("totalMoney");
+				PlayerPrefs.SetInt("totalMoney", tempMoney2 + 30000);
 			}
 			
-			if(purchase.productId == "com.norvatec.texastruckdrive.bagofcoins")
+			if(item1.productId == "com.norvatec.texastruckdrive.bagofcoins")
 			{
-				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 50000);
+				int tempMoney3 = PlayerPrefs.GetInt("totalMoney");
+				PlayerPrefs.SetInt("totalMoney", tempMoney3 + 50000);
 			}
 			
-			if(purchase.productId == "com.norvatec.texastruckdrive.heavybox")
+			if(item1.productId == "com.norvatec.texastruckdrive.heavybox")
 			{
-				PlayerPrefs.SetInt("totalMoney", PlayerPrefs.GetInt("totalMoney") + 75000);
+				int tempMoney4 = PlayerPrefs.GetInt("totalMoney");
+				PlayerPrefs.SetInt("totalMoney", tempMoney4 + 75000);
 			}
 		}
 		checkLocks();
